@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class NecklaceScript : MonoBehaviour {
+	public static int objectcount;
+}
