@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using ChartboostSDK;
+using Soomla.Store;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from an empty scene, a cleared clock and the task statics reset by the level
+/// select itself; afterwards no script may have thrown.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+    protected GameTest()
+    {
+        EngineHost.Reset();
+        var select = Make<SelectionScene>("reset");
+        select.LevelsList = new List<GameObject> { Make("b") };
+        select.LevelsList2 = new List<GameObject> { Make("l") };
+        SelectionScene.Levelnumber = 1;
+        EngineHost.Step();
+        EngineHost.Reset();
+        PlayerPrefs.DeleteAll();
+        StandInMarket.Reset();
+        Chartboost.ResetStandIn();
+        nextgenralscript.nextcount = 0;
+    }
+
+    public void Dispose() { Assert.Empty(EngineHost.Exceptions); }
+
+    /// <summary>A named object as a scene holds it: sprite, collider, sound, a stopped animator, and the scripts.</summary>
+    protected static GameObject Make(string name, params Type[] scripts)
+    {
+        var made = new GameObject(name);
+        made.AddComponent<SpriteRenderer>();
+        made.AddComponent<BoxCollider2D>();
+        made.AddComponent<AudioSource>();
+        made.AddComponent<Animator>().enabled = false;
+        foreach (var script in scripts) made.AddComponent(script);
+        return made;
+    }
+
+    protected static T Make<T>(string name) where T : Component { return Make(name, typeof(T)).GetComponent<T>(); }
+
+    protected static GameObject Child(GameObject parent, string name, params Type[] scripts)
+    {
+        var child = Make(name, scripts);
+        child.transform.parent = parent.transform;
+        return child;
+    }
+
+    protected static List<GameObject> Many(params string[] names) { return new List<string>(names).ConvertAll(n => Make(n)); }
+
+    protected static GameObject Star()
+    {
+        var star = EngineHost.Prefab("star");
+        star.AddComponent<ParticleRenderer>();
+        star.AddComponent<AudioSource>();
+        star.AddComponent<StarParticle>();
+        return star;
+    }
+
+    /// <summary>The hidden, locked "next" button, with nextcount at four finished tasks.</summary>
+    protected static GameObject NextAtFour()
+    {
+        var next = Make("next", typeof(nextgenralscript));
+        Hide(next);
+        Lock(next);
+        next.GetComponent<nextgenralscript>().enabled = false;
+        nextgenralscript.nextcount = 4;
+        return next;
+    }
+
+    protected static void AssertNextShown(GameObject next)
+    {
+        Assert.Equal(5, nextgenralscript.nextcount);
+        Assert.Equal(1f, Alpha(next));
+        Assert.True(Unlocked(next));
+        Assert.True(next.GetComponent<nextgenralscript>().enabled);
+    }
+
+    /// <summary>A star was spawned from the prefab and its sound played.</summary>
+    protected static void AssertStar(GameObject star)
+    {
+        Assert.NotNull(GameObject.Find("star(Clone)"));
+        Assert.True(star.GetComponent<AudioSource>().isPlaying);
+    }
+
+    protected static Vector2 Screen(Vector3 world) { return new Vector2(world.x * 100, world.y * 100); }
+    protected static bool Press(GameObject target) { return EngineHost.Press(target, Screen(target.transform.position)); }
+    protected static void DragTo(float x, float y) { EngineHost.Drag(new Vector2(x * 100, y * 100)); }
+    protected static void Release() { EngineHost.Release(); }
+    protected static void Touch(GameObject first, GameObject second) { Assert.True(EngineHost.Touch(first, second)); }
+    protected static GameObject Find(string name) { return GameObject.Find(name); }
+    protected static float Alpha(GameObject target) { return target.GetComponent<SpriteRenderer>().color.a; }
+    protected static void Hide(GameObject target) { target.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0); }
+    protected static bool Unlocked(GameObject target) { return target.GetComponent<Collider2D>().enabled; }
+    protected static void Lock(params GameObject[] targets) { foreach (var t in targets) t.GetComponent<Collider2D>().enabled = false; }
+    protected static bool Animating(GameObject target) { return target.GetComponent<Animator>().enabled; }
+    protected static bool Playing(GameObject target) { return target.GetComponent<AudioSource>().isPlaying; }
+    protected static Vector2 Local(GameObject target) { return target.transform.localPosition; }
+
+    protected static void AssertAt(float x, float y, Vector2 actual)
+    {
+        Assert.Equal(x, actual.x, 3);
+        Assert.Equal(y, actual.y, 3);
+    }
+}
