@@ -88,6 +88,17 @@ public abstract class GameTest : IDisposable
         Assert.True(star.GetComponent<AudioSource>().isPlaying);
     }
 
+    /// <summary>What the action prints to the console.</summary>
+    protected static string Printed(Action action)
+    {
+        var previous = Console.Out;
+        var printed = new System.IO.StringWriter();
+        Console.SetOut(printed);
+        try { action(); }
+        finally { Console.SetOut(previous); }
+        return printed.ToString();
+    }
+
     protected static Vector2 Screen(Vector3 world) { return new Vector2(world.x * 100, world.y * 100); }
     protected static bool Press(GameObject target) { return EngineHost.Press(target, Screen(target.transform.position)); }
     protected static void DragTo(float x, float y) { EngineHost.Drag(new Vector2(x * 100, y * 100)); }
