@@ -111,25 +111,6 @@ public class FlowTests : GameTest
         Assert.True(next.GetComponent<nextgenralscript>().enabled);
     }
 
-    static List<GameObject> LevelSelect()
-    {
-        var buttons = new List<GameObject>();
-        var locks = new List<GameObject>();
-        for (int i = 1; i <= 10; i++)
-        {
-            var button = Make(i.ToString(), typeof(GotoNextScene));
-            Lock(button);
-            button.SetActive(false);
-            buttons.Add(button);
-            locks.Add(Make("lock" + i));
-        }
-        var select = Make<SelectionScene>("controller");
-        select.LevelsList = buttons;
-        select.LevelsList2 = locks;
-        EngineHost.Step();
-        return buttons;
-    }
-
     [Fact]
     public void PlayerGoesFromTheMenuThroughALevelAndTheWheelToTheNextLevel()
     {
@@ -137,7 +118,8 @@ public class FlowTests : GameTest
         play.GetComponent<MainScene>().enabled = false;
         Press(play);
         Assert.Equal("SelectionScene", Application.loadedLevelName);
-        var buttons = LevelSelect();
+        var buttons = LevelSelect().LevelsList;
+        EngineHost.Step();
         Assert.False(buttons[1].activeSelf);
         Press(buttons[0]);
         Assert.Equal("HorseScene", Application.loadedLevelName);
@@ -157,7 +139,8 @@ public class FlowTests : GameTest
         Touch(pointer.gameObject, prizes[0]);
         EngineHost.Run(4.1f);
         Assert.Equal("SelectionScene", Application.loadedLevelName);
-        buttons = LevelSelect();
+        buttons = LevelSelect().LevelsList;
+        EngineHost.Step();
         Assert.True(buttons[0].activeSelf && buttons[1].activeSelf);
         Assert.False(buttons[2].activeSelf);
     }

@@ -53,6 +53,23 @@ public abstract class GameTest : IDisposable
 
     protected static List<GameObject> Many(params string[] names) { return new List<string>(names).ConvertAll(n => Make(n)); }
 
+    /// <summary>The level select: ten hidden, locked buttons "1".."10" with their locks.</summary>
+    protected static SelectionScene LevelSelect()
+    {
+        var select = Make<SelectionScene>("controller");
+        select.LevelsList = new List<GameObject>();
+        select.LevelsList2 = new List<GameObject>();
+        for (int i = 1; i <= 10; i++)
+        {
+            var button = Make(i.ToString(), typeof(GotoNextScene));
+            Lock(button);
+            button.SetActive(false);
+            select.LevelsList.Add(button);
+            select.LevelsList2.Add(Make("lock" + i));
+        }
+        return select;
+    }
+
     protected static GameObject Star()
     {
         var star = EngineHost.Prefab("star");

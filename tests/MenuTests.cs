@@ -34,19 +34,9 @@ public class MenuTests : GameTest
     [Fact]
     public void LevelSelectUnlocksTheFirstLevelsAndResetsTheTaskStatics()
     {
-        var buttons = new List<GameObject>();
-        var locks = new List<GameObject>();
-        for (int i = 1; i <= 10; i++)
-        {
-            var button = Make(i.ToString(), typeof(GotoNextScene));
-            Lock(button);
-            button.SetActive(false);
-            buttons.Add(button);
-            locks.Add(Make("lock" + i));
-        }
-        var select = Make<SelectionScene>("controller");
-        select.LevelsList = buttons;
-        select.LevelsList2 = locks;
+        var select = LevelSelect();
+        var buttons = select.LevelsList;
+        var locks = select.LevelsList2;
         SelectionScene.Levelnumber = 3;
         SoupScript.soupitemcount = 2;
         PizzaScript.flagpizza = false;
