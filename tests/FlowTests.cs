@@ -61,7 +61,7 @@ public class FlowTests : GameTest
         Find("spinhand").GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
         Spin(handle);
         Assert.Equal(1f, Alpha(Find("spinhand")));
-        EngineHost.Run(5);
+        EngineHost.Run(7);
         Assert.True(circle.GetComponent<Animator>().speed < 1);
         Assert.False(Unlocked(prizes[0]));
         EngineHost.Run(25);
