@@ -5,21 +5,6 @@ using Xunit;
 /// <summary>J19-J34: each care task played as a player would, from four finished tasks.</summary>
 public class CareTaskTests : GameTest
 {
-    GameObject next, star;
-
-    void Level(int level)
-    {
-        SelectionScene.Levelnumber = level;
-        next = NextAtFour();
-        star = Star();
-    }
-
-    void AssertFinished()
-    {
-        AssertStar(star);
-        AssertNextShown(next);
-    }
-
     [Fact]
     public void BasketTakesTheClothesOnLevel4()
     {
@@ -27,8 +12,7 @@ public class CareTaskTests : GameTest
         var tools = Many("1", "3", "4", "5");
         var target = Make("basketpoint");
         var basket = Make("2", typeof(BasketScript), typeof(dragscriptgenaric));
-        var popup = Make("popup");
-        popup.SetActive(false);
+        var popup = Inactive("popup");
         var clothes = Many("shirt", "sock", "cap");
         var bin = Child(popup, "bin", typeof(BasketScript)).GetComponent<BasketScript>();
         bin.itemsList = clothes;
@@ -103,8 +87,7 @@ public class CareTaskTests : GameTest
     public void DogEatsFromTheFoodThenDrinksFromTheBowl()
     {
         Level(1);
-        var dogpoint = Make("dogpoint");
-        dogpoint.SetActive(false);
+        var dogpoint = Inactive("dogpoint");
         var food = Make("5", typeof(DogScript), typeof(dragscriptgenaric));
         var bowl = Make("bowl", typeof(DogScript), typeof(dragscriptgenaric));
         Lock(bowl);
@@ -177,8 +160,7 @@ public class CareTaskTests : GameTest
     public void HairDryerDriesTheHairInFiveContacts()
     {
         Level(2);
-        var point = Make("dryerpoint");
-        point.SetActive(false);
+        var point = Inactive("dryerpoint");
         var hair = Make("rafhair");
         var spot = Make("hairpoint");
         var dryer = Make<HairDryerScript>("5");
@@ -293,8 +275,7 @@ public class CareTaskTests : GameTest
     {
         Level(4);
         var tools = Many("1", "2", "3", "4");
-        var point = Make("magnetpoint");
-        point.SetActive(false);
+        var point = Inactive("magnetpoint");
         var magnet = Make<MagnetScript>("5");
         magnet.gameObject.AddComponent<dragscriptgenaric>();
         magnet.point = point;
@@ -333,8 +314,7 @@ public class CareTaskTests : GameTest
         Level(2);
         var needle = Make("needle", typeof(NeedleScript), typeof(dragscriptgenaric));
         needle.SetActive(false);
-        var point = Make("needlepoint");
-        point.SetActive(false);
+        var point = Inactive("needlepoint");
         var tool = Make("4", typeof(NeedleScript));
         var other = Make("1");
         foreach (var script in new[] { needle.GetComponent<NeedleScript>(), tool.GetComponent<NeedleScript>() })

@@ -30,6 +30,22 @@ public abstract class GameTest : IDisposable
 
     public void Dispose() { Assert.Empty(EngineHost.Exceptions); }
 
+    /// <summary>A task's level: the hidden "next" at four finished tasks, and the star prefab.</summary>
+    protected GameObject next, star;
+
+    protected void Level(int level)
+    {
+        SelectionScene.Levelnumber = level;
+        next = NextAtFour();
+        star = Star();
+    }
+
+    protected void AssertFinished()
+    {
+        AssertStar(star);
+        AssertNextShown(next);
+    }
+
     /// <summary>A named object as a scene holds it: sprite, collider, sound, a stopped animator, and the scripts.</summary>
     protected static GameObject Make(string name, params Type[] scripts)
     {
@@ -39,6 +55,13 @@ public abstract class GameTest : IDisposable
         made.AddComponent<AudioSource>();
         made.AddComponent<Animator>().enabled = false;
         foreach (var script in scripts) made.AddComponent(script);
+        return made;
+    }
+
+    protected static GameObject Inactive(string name)
+    {
+        var made = Make(name);
+        made.SetActive(false);
         return made;
     }
 

@@ -25,8 +25,7 @@ public class StoreAndAdsTests : GameTest
     [Fact]
     public void BackKeyOpensTheExitDialogWhereNoClosesAndYesQuits()
     {
-        var exit = Make("exit");
-        exit.SetActive(false);
+        var exit = Inactive("exit");
         Make<KeyBackClick>("back").exit = exit;
         var yes = Child(exit, "yes", typeof(KeyBackClick));
         var no = Child(exit, "no", typeof(KeyBackClick));
