@@ -85,10 +85,7 @@ public class FlowTests : GameTest
     public void ServingWalksFiveGuestsInAndOutThenShowsNext()
     {
         var next = NextAtFour();
-        var serving = Make<CharactersMoveScript>("characters");
-        serving.enabled = false;
-        serving.characters = Many("c1", "c2", "c3", "c4", "c5");
-        serving.foodlist = Many("f1", "f2", "f3", "f4", "f5");
+        var serving = Serving();
         serving.pointx = 1;
         serving.pointy = 2;
         EngineHost.Run(1);

@@ -93,6 +93,16 @@ public abstract class GameTest : IDisposable
         return select;
     }
 
+    /// <summary>The waiting "characters" with five guests and their food, not yet enabled.</summary>
+    protected static CharactersMoveScript Serving()
+    {
+        var serving = Make<CharactersMoveScript>("characters");
+        serving.enabled = false;
+        serving.characters = Many("c1", "c2", "c3", "c4", "c5");
+        serving.foodlist = Many("food1", "food2", "food3", "food4", "food5");
+        return serving;
+    }
+
     protected static GameObject Star()
     {
         var star = EngineHost.Prefab("star");
