@@ -85,12 +85,9 @@ public class FoodTests : GameTest
     {
         item.AddComponent<dragscriptgenaric>();
         var station = item.AddComponent<T>();
+        var fields = new Dictionary<string, GameObject> { { "popup", popup }, { "point", point }, { "platesgrid", platesgrid }, { "tissuegrid", tissuegrid }, { "StarParticle", star } };
         foreach (var script in new[] { station, Child(popup, "close", typeof(T)).GetComponent<T>() })
-        {
-            foreach (var field in new[] { "popup", "point", "platesgrid", "tissuegrid", "StarParticle" })
-                typeof(T).GetField(field).SetValue(script, field == "popup" ? popup : field == "point" ? point
-                    : field == "platesgrid" ? platesgrid : field == "tissuegrid" ? tissuegrid : star);
-        }
+            foreach (var field in fields) typeof(T).GetField(field.Key).SetValue(script, field.Value);
         point.SetActive(false);
         return station;
     }
