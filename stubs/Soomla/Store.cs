@@ -29,25 +29,19 @@ namespace Soomla.Store
         public PurchaseWithMarket(string productId, double price)
         {
             ProductId = productId;
-            Price = price;
         }
 
         public string ProductId { get; }
-        public double Price { get; }
     }
 
     public class PurchasableVirtualItem
     {
         public PurchasableVirtualItem(string name, string description, string itemId, PurchaseType purchaseType)
         {
-            Name = name;
-            Description = description;
             ItemId = itemId;
             PurchaseType = purchaseType;
         }
 
-        public string Name { get; }
-        public string Description { get; }
         public string ItemId { get; }
         public PurchaseType PurchaseType { get; }
     }
