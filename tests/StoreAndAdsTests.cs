@@ -1,5 +1,6 @@
 using ChartboostSDK;
 using Soomla.Store;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -63,30 +64,52 @@ public class StoreAndAdsTests : GameTest
         Assert.Contains("/developer?id=", EngineHost.OpenedUrls[1]);
     }
 
+    /// <summary>Loads the screen's scene, then runs its first frame; returns what that frame prints.</summary>
+    static string NextScreen(string scene)
+    {
+        Application.LoadLevel(scene + "Scene");
+        EngineHost.Step();
+        Ads(scene);
+        return Printed(EngineHost.Step);
+    }
+
+    static int AdMobShown(string printed)
+    {
+        return Regex.Matches(printed, "YOUR_ANDROID_INTERSTITIAL_AD_UNIT_ID shown and closed").Count;
+    }
+
     [Fact]
-    public void AdsAreRequestedOnceAndChartboostFallsBackToTheAdMobInterstitial()
+    public void AdsAreRequestedOnceAndEachChartboostFailureShowsOneAdMobInterstitial()
     {
         Ads("main");
         var printed = Printed(EngineHost.Step);
-
+        Assert.Contains("screen mainScene", printed);
+        Assert.Contains("no interstitial at Main Menu", printed);
+        Assert.Equal(0, AdMobShown(printed));
+        Assert.False(ShowAdmob.interstitial.IsLoaded());
+        EngineHost.Step();
         var banner = ShowAdmob.bannerView;
         var interstitial = ShowAdmob.interstitial;
         Assert.True(banner.Visible);
         Assert.True(interstitial.IsLoaded());
-        Assert.Contains("screen mainScene", printed);
-        Assert.Contains("no interstitial at Main Menu", printed);
-        Assert.Contains("interstitial YOUR_ANDROID_INTERSTITIAL_AD_UNIT_ID shown and closed", printed);
         Assert.True(Chartboost.hasInterstitial(CBLocation.MainMenu));
 
-        Ads("sel");
-        printed = Printed(EngineHost.Step);
+        printed = NextScreen("sel");
         Assert.Same(banner, ShowAdmob.bannerView);
         Assert.Same(interstitial, ShowAdmob.interstitial);
         Assert.DoesNotContain("Chartboost", printed);
         Assert.Contains("screen selScene", printed);
 
-        EngineHost.PressKey(KeyCode.Escape);
+        // The main menu's handlers are still on Chartboost's events, yet one failure shows one ad.
+        printed = NextScreen("mid");
+        Assert.Contains("no interstitial at Game Screen", printed);
+        Assert.Equal(1, AdMobShown(printed));
+        Assert.False(ShowAdmob.interstitial.IsLoaded());
+
         EngineHost.Step();
+        EngineHost.PressKey(KeyCode.Escape);
+        printed = Printed(EngineHost.Step);
+        Assert.Equal(1, AdMobShown(printed));
         Assert.True(Chartboost.hasInterstitial(CBLocation.Quit));
     }
 

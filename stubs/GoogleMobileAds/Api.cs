@@ -1,5 +1,5 @@
 // Stand-in for the Google Mobile Ads plugin, not the plugin itself: there is no ad network here.
-// The ad views work through StandInAdClient; a requested ad is loaded at once.
+// The ad views work through StandInAdClient; a requested ad loads when the next frame starts.
 using System;
 using GoogleMobileAds.Common;
 

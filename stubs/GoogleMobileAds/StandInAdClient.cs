@@ -1,6 +1,8 @@
 // Stand-in for the Google Mobile Ads plugin's native client, not the plugin itself: there is no
-// ad network here. A requested ad is loaded at once; an interstitial shown opens and closes and
-// must be loaded again; a banner's shown or hidden state is printed.
+// ad network here. A requested ad loads when the next frame starts, as a network's answer comes
+// later: IsLoaded() is false until then, and then the interstitial's AdLoaded fires or the banner
+// shows. An interstitial shown opens and closes and must be loaded again; a banner's shown or
+// hidden state is printed.
 using GoogleMobileAds.Api;
 using UnityEngine;
 
@@ -10,7 +12,7 @@ namespace GoogleMobileAds.Common
     {
         readonly IAdListener listener;
         string unit;
-        bool loaded, banner;
+        bool requested, loaded, banner;
         internal bool shown;
 
         public StandInAdClient(IAdListener listener) { this.listener = listener; }
@@ -25,8 +27,17 @@ namespace GoogleMobileAds.Common
 
         public void LoadAd(AdRequest request)
         {
-            Debug.Log("Google Mobile Ads (stand-in): " + unit + " requested and loaded");
+            Debug.Log("Google Mobile Ads (stand-in): " + unit + " requested");
+            if (requested) return;
+            requested = true;
+            EngineHost.AtNextFrame(Loaded);
+        }
+
+        void Loaded()
+        {
+            requested = false;
             loaded = true;
+            Debug.Log("Google Mobile Ads (stand-in): " + unit + " loaded");
             if (banner) ShowBannerView();
             else listener.FireAdLoaded();
         }

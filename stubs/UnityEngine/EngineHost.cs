@@ -23,6 +23,7 @@ namespace UnityEngine
         static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<Scheduled> scheduled = new List<Scheduled>();
         static readonly List<Object> destroying = new List<Object>();
+        static readonly List<Action> atNextFrame = new List<Action>();
         static readonly HashSet<KeyCode> keysNext = new HashSet<KeyCode>();
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
         static long now;
@@ -40,6 +41,7 @@ namespace UnityEngine
             objects.Clear();
             scheduled.Clear();
             destroying.Clear();
+            atNextFrame.Clear();
             keysNext.Clear();
             Input.keysDown.Clear();
             Input.mousePosition = Vector3.zero;
@@ -108,6 +110,9 @@ namespace UnityEngine
             return true;
         }
 
+        /// <summary>Runs the action when the next frame starts, before its Starts and Updates.</summary>
+        public static void AtNextFrame(Action action) { atNextFrame.Add(action); }
+
         /// <summary>The key reads as pressed during the next frame.</summary>
         public static void PressKey(KeyCode key) { keysNext.Add(key); }
 
@@ -153,7 +158,7 @@ namespace UnityEngine
             return objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
         }
 
-        /// <summary>Starts, then Updates, then the Invokes due, then Destroy and a level load.</summary>
+        /// <summary>AtNextFrame's actions, Starts, Updates, the Invokes due, then Destroy and a level load.</summary>
         static void Frame(long milliseconds)
         {
             now += milliseconds;
@@ -162,6 +167,9 @@ namespace UnityEngine
             Input.keysDown.Clear();
             Input.keysDown.UnionWith(keysNext);
             keysNext.Clear();
+            var starting = atNextFrame.ToList();
+            atNextFrame.Clear();
+            foreach (var action in starting) Call(action);
             foreach (var behaviour in Behaviours())
             {
                 if (behaviour.started || !Live(behaviour)) continue;
