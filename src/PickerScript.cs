@@ -9,7 +9,7 @@ public class PickerScript : MonoBehaviour {
 	public GameObject StarParticle;
 	public GameObject point;
 	/// <summary>
-	/// 1 or 2 is the item last picked up, so a brushhand contact credits that item.
+	/// 1 or 2 is the item last picked up.
 	/// </summary>
 	public static int itemno;
 	public static int itemcount;
@@ -94,11 +94,11 @@ public class PickerScript : MonoBehaviour {
 			itemno = 2;
 		}
 		
-		// Only a carried item counts: a flag is set only by a pickup, so a second brushhand
-		// contact with the same itemno still raises itemcount.
+		// Only a carried item counts: its flag is set by the pickup and cleared by the drop, so a
+		// brushhand contact with nothing carried leaves itemcount as it is.
 		if (coll.gameObject.name == "brushhand") {
 		
-			if(itemno == 1)
+			if(flagitem1drag)
 			{
 				flagitem1drag = false;
 				itemcount++;
@@ -106,7 +106,7 @@ public class PickerScript : MonoBehaviour {
 				GameObject.Find ("04").GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, 0f);
 			}
 		
-			if(itemno == 2)
+			if(flagitem2drag)
 			{
 				flagitem2drag = false;
 				itemcount++;
