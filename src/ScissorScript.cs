@@ -67,9 +67,14 @@ public class ScissorScript : MonoBehaviour {
 				scissor.GetComponent<Animator> ().enabled = false;
 
 				// Runs one second after each cut. Only the call that finds exactly 3 unlocks, and
-				// the bump to 4 stops pending calls repeating it.
+				// the bump to 4 stops pending calls repeating it. A hidden scissor gets no
+				// OnMouseUp, so the flags it would reset are reset here.
 				if (bushcount == 3) {
 						scissor.SetActive (false);
+						scissorflag = true;
+						HorseScene.flaghammer = true;
+						HorseScene.flagnecklace = true;
+						HorseScene.showertouch = true;
 						GameObject.Find ("5").GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, 1f);
 						GameObject.Find ("5").GetComponent<BoxCollider2D> ().enabled = false;
 						if (bushcount == 3) {

@@ -227,8 +227,10 @@ public class CareTaskTests2 : GameTest
         }
         Assert.Equal(4, nextgenralscript.nextcount);
         EngineHost.Run(1.1f);
+        Release();
 
         Assert.False(scissor.activeSelf);
+        Assert.True(ScissorScript.scissorflag && HorseScene.flaghammer && HorseScene.flagnecklace && HorseScene.showertouch);
         Assert.Equal(1f, Alpha(button));
         Assert.False(Unlocked(button));
         Assert.Equal(4, ScissorScript.bushcount);
