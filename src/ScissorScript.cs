@@ -68,9 +68,10 @@ public class ScissorScript : MonoBehaviour {
 
 				// Runs one second after each cut. Only the call that finds exactly 3 unlocks, and
 				// the bump to 4 stops pending calls repeating it. A hidden scissor gets no
-				// OnMouseUp, so the flags it would reset are reset here.
+				// OnMouseUp, so the hint and the flags it would reset are reset here.
 				if (bushcount == 3) {
 						scissor.SetActive (false);
+						point.SetActive (false);
 						scissorflag = true;
 						HorseScene.flaghammer = true;
 						HorseScene.flagnecklace = true;

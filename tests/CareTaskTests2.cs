@@ -229,7 +229,7 @@ public class CareTaskTests2 : GameTest
         EngineHost.Run(1.1f);
         Release();
 
-        Assert.False(scissor.activeSelf);
+        Assert.False(scissor.activeSelf || point.activeSelf);
         Assert.True(ScissorScript.scissorflag && HorseScene.flaghammer && HorseScene.flagnecklace && HorseScene.showertouch);
         Assert.Equal(1f, Alpha(button));
         Assert.False(Unlocked(button));
