@@ -117,7 +117,9 @@ public class PizzaScript : MonoBehaviour
             tissuegrid.SetActive(true);
             pizzadone.SetActive(true);
             // "b3" tells the plate and napkin scripts that their clicks now apply to the pizza
-            // objects.
+            // objects. Picks made for another dish don't count for the pizza.
+            PlatesScript.flagplate = false;
+            TissueScript.flagtissue = false;
             PlatesScript.value = "b3";
             TissueScript.tissuevalue = "b3";
             flagpizzascenedone = true;
@@ -145,6 +147,15 @@ public class PizzaScript : MonoBehaviour
                 GameObject.Find("pizzadone").transform.localPosition = new Vector2((float)-0.92, (float)-2.96);
                 platesgrid.SetActive(true);
                 tissuegrid.SetActive(true);
+                // Another dish may have used the grids since: its picks don't count for the pizza,
+                // and the grids serve the pizza again.
+                if (PlatesScript.value != "b3")
+                {
+                    PlatesScript.flagplate = false;
+                    TissueScript.flagtissue = false;
+                }
+                PlatesScript.value = "b3";
+                TissueScript.tissuevalue = "b3";
                 // These are raised sorting orders that draw the finished pizza above the popup.
                 // Close restores them.
                 GameObject.Find("pizzadone").GetComponent<SpriteRenderer>().sortingOrder = 15;

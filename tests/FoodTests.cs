@@ -100,6 +100,22 @@ public class FoodTests : GameTest
         return machine;
     }
 
+    /// <summary>The burger station, opened and stacked up to its serving grids.</summary>
+    BurgerScript StackedBurger()
+    {
+        var point = Make("burgerpoint");
+        var burger = Station<BurgerScript>(tools[1], point);
+        burger.burgerdone = Inactive("burgerdone");
+        Many("i4", "bd1", "bd2", "bd3", "bd4", "bd5", "burgertissue", "burgerplate", "bi1", "bi5");
+        var layers = Many("bi2", "bi3", "bi4");
+        var bun = Machine("bun", burger);
+
+        OpenPopup(tools[1], point, -0.01f, 1.44f);
+        bun.transform.position = new Vector2(1, 1);
+        foreach (var layer in layers) Touch(bun.gameObject, layer);
+        return burger;
+    }
+
     [Fact]
     public void JuicePressesThreeFruitsAndIsServed()
     {
@@ -137,6 +153,7 @@ public class FoodTests : GameTest
     public void PizzaTakesThreeToppingsAndIsServedOnlyWithPlateAndNapkin()
     {
         Kitchen();
+        nextgenralscript.nextcount = 3;
         var point = Make("pizzapoint");
         var pizza = Station<PizzaScript>(tools[2], point);
         pizza.pizzadone = Inactive("pizzadone");
@@ -148,8 +165,14 @@ public class FoodTests : GameTest
         Assert.True(pizza.pizzadone.activeSelf);
         Assert.Equal(0f, Alpha(bread.gameObject));
         Press(Find("close"));
-        Assert.Equal(4, nextgenralscript.nextcount);
+        Assert.Equal(3, nextgenralscript.nextcount);
         AssertAt(0.09f, -4.22f, Local(pizza.pizzadone));
+
+        // The burger, with a popup of its own, uses the grids before the pizza is opened again.
+        popup = Inactive("burgerpopup");
+        StackedBurger();
+        Serve(Find("close"), "p4", "t5");
+        Assert.Equal(4, nextgenralscript.nextcount);
 
         Press(tools[2]);
         Touch(tools[2], point);
@@ -166,17 +189,8 @@ public class FoodTests : GameTest
     public void BurgerStacksThreeLayersAndIsServed()
     {
         Kitchen();
-        var point = Make("burgerpoint");
-        var burger = Station<BurgerScript>(tools[1], point);
-        burger.burgerdone = Inactive("burgerdone");
-        Many("i4", "bd1", "bd2", "bd3", "bd4", "bd5", "burgertissue", "burgerplate", "bi1", "bi5");
-        var layers = Many("bi2", "bi3", "bi4");
-        var bun = Machine("bun", burger);
-
-        OpenPopup(tools[1], point, -0.01f, 1.44f);
-        bun.transform.position = new Vector2(1, 1);
-        foreach (var layer in layers) Touch(bun.gameObject, layer);
-        AssertAt(1, 1, layers[2].transform.position);
+        var burger = StackedBurger();
+        AssertAt(1, 1, Find("bi4").transform.position);
         Assert.Equal(0f, Alpha(Find("bi1")));
         Assert.True(burger.burgerdone.activeSelf);
         Serve(Find("close"));
