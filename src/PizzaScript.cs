@@ -208,10 +208,8 @@ public class PizzaScript : MonoBehaviour
     }
     void ShowStarParticle()
     {
-        // Spawns the star burst at the world origin. The sound is played from the prefab's own
-        // AudioSource.
-        Instantiate(StarParticle, Vector2.zero, Quaternion.identity);
-        StarParticle.GetComponent<AudioSource>().Play();
+        // Spawns the star burst at the world origin and plays the spawned copy's sound.
+        Instantiate(StarParticle, Vector2.zero, Quaternion.identity).GetComponent<AudioSource>().Play();
         nextgenralscript.nextcount++;
         // nextcount is shared by all food stations. On the fifth finished dish, the characters
         // start moving and the dish grid closes.
