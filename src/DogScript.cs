@@ -41,9 +41,8 @@ public class DogScript : MonoBehaviour {
 	void stopDogAnimations()
 	{
 		GameObject.Find("food").GetComponent<SpriteRenderer>().color=new Color(1f,1f,1f,1f);
-		// A rotation of zero changes nothing; the tilt applied on entry is therefore not undone
-		// here.
-		GameObject.Find("5").transform.Rotate(new Vector3(0f,0f,0f));
+		// Undoes the tilt applied on entry.
+		GameObject.Find("5").transform.Rotate(new Vector3(0f,0f,60f));
 		GameObject.Find ("5").GetComponent<Animator> ().enabled=false;
 		GameObject.Find("5").transform.localPosition=new Vector2(0f,-3.61f);
 		GameObject.Find("bowl").GetComponent<BoxCollider2D>().enabled=true;
