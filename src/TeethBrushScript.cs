@@ -74,9 +74,14 @@ public class TeethBrushScript : MonoBehaviour {
 	}
 	void OnMouseUp(){
 		if (flagteethbrush && this.gameObject.name.Equals("5")) {
-			// Releasing the brush anywhere returns it to its rest position (0, -3.58).
+			// Releasing the brush anywhere returns it to its rest position (0, -3.58), and the
+			// other items can be tapped again.
 			this.transform.localPosition=new Vector2(0,-3.58f);
 			point.SetActive(false);
+			GameObject.Find("1").GetComponent<BoxCollider2D>().enabled=true;
+			GameObject.Find("2").GetComponent<BoxCollider2D>().enabled=true;
+			GameObject.Find("3").GetComponent<BoxCollider2D>().enabled=true;
+			GameObject.Find("4").GetComponent<BoxCollider2D>().enabled=true;
 		}
 	}
 
