@@ -20,14 +20,15 @@ public class PointGeneralScript : MonoBehaviour {
     void fun1()
     {
 
-        transform.gameObject.AddComponent<CCMoveTo>().create(new Vector2(pointx, pointy), 1f,ischild);
+        transform.gameObject.AddComponent<CCMoveTo>().create(new Vector2(pointx, pointy), 0.9f,ischild);
         Invoke("fun2", 1f);
-        // Removing the mover at 0.9s, before the next starts at 1s, leaves one CCMoveTo at a time.
+        // Each move takes 0.9s, so it reaches its end; removing the mover then, before the next
+        // starts at 1s, leaves one CCMoveTo at a time.
         Invoke("destroyObject", 0.9f);
     }
     void fun2()
     {
-        transform.gameObject.AddComponent<CCMoveTo>().create(new Vector2(pointx, pointy+0.5f), 1f,ischild);
+        transform.gameObject.AddComponent<CCMoveTo>().create(new Vector2(pointx, pointy+0.5f), 0.9f,ischild);
         Invoke("fun1", 1f);
         Invoke("destroyObject", 0.9f);
     }
