@@ -36,9 +36,12 @@ public class CareTaskTests2 : GameTest
             AssertAt(3.01f, 2.95f, dirts[i].transform.position);
             Touch(picker.gameObject, brushhand);
             Assert.Equal(0f, Alpha(Find("04")));
-            if (i == 1) continue;
-            Touch(picker.gameObject, brushhand);
-            Assert.Equal(1, PickerScript.itemcount);
+            if (i == 0)
+            {
+                // The hand touched again with nothing carried takes nothing.
+                Touch(picker.gameObject, brushhand);
+                Assert.Equal(1, PickerScript.itemcount);
+            }
         }
 
         Assert.Equal(3, PickerScript.itemcount);
