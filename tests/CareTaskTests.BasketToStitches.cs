@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J19-J34: each care task played as a player would, from four finished tasks.</summary>
-public class CareTaskTests : GameTest
+/// <summary>The care tasks from the basket to the stitches, each played as a player would from four finished tasks.</summary>
+public partial class CareTaskTests : GameTest
 {
     [Fact]
     public void BasketTakesTheClothesOnLevel4()

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J27-J34: the rest of the care tasks, from four finished tasks.</summary>
-public class CareTaskTests2 : GameTest
+/// <summary>The care tasks from the picker to the wake-up, each played as a player would from four finished tasks.</summary>
+public partial class CareTaskTests
 {
     [Fact]
     public void PickerCarriesBothDirtsToTheBrushHand()
