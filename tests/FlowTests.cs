@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J4 next button, J5 prize wheel, J16 serving, and the level flow once.</summary>
+/// <summary>The next button, the prize wheel, serving, and the level flow once.</summary>
 public class FlowTests : GameTest
 {
     [Fact]

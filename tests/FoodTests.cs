@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J17-J18 dress-up, J35-J39 dishes from four finished dishes, J40-J41 plates and napkins.</summary>
+/// <summary>Dress-up, the dishes from four finished dishes, and the plates and napkins.</summary>
 public class FoodTests : GameTest
 {
     CharactersMoveScript serving;

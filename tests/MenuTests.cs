@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J1 main menu, J2 level select, J3 level buttons, J10 kept object.</summary>
+/// <summary>The main menu, the level select, the level buttons and the kept object.</summary>
 public class MenuTests : GameTest
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J11 move-to, J12 hint hand, J13 bobbing marker, J14 drag, J15 stars.</summary>
+/// <summary>Move-to, the hint hand, the bobbing marker, drag and the stars.</summary>
 public class MotionTests : GameTest
 {
     [Fact]

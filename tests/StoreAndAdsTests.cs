@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J6 back key, J7 links, J8 ads, J9 remove ads.</summary>
+/// <summary>The back key, the links, the ads and the remove-ads purchase.</summary>
 public class StoreAndAdsTests : GameTest
 {
     public StoreAndAdsTests()
