@@ -15,10 +15,10 @@ public class CCMoveTo : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 if(flaglocal){
-		startpoint=(Vector2)transform.localPosition;
+		startpoint=transform.localPosition;
 				}
 			else{
-				startpoint=(Vector2)transform.position;
+				startpoint=transform.position;
 				}
 	
 				}

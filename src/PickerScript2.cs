@@ -79,7 +79,7 @@ public class PickerScript2 : MonoBehaviour {
 	{   
 		// dirtno is the index of the dirt item picked up last. It must be a valid index into
 		// dirtList even before any pickup, when it is still 0.
-		GameObject selObj = dirtList[(int)dirtno];
+		GameObject selObj = dirtList[dirtno];
 		string temp = selObj.name;
 		if (PickerScript2.itemdrag) {
 			// The item follows the pointer with a small offset of 1 pixel right and 5 down. z = 10

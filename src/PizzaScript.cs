@@ -64,7 +64,7 @@ public class PizzaScript : MonoBehaviour
             // napkin.
             if (flagpizzascenedone == true)
             {
-                GameObject.Find("pizzadone").transform.localPosition = new Vector2((float)0.09, (float)-4.22);
+                GameObject.Find("pizzadone").transform.localPosition = new Vector2(0.09f, -4.22f);
                 GameObject.Find("i2").GetComponent<SpriteRenderer>().color = new Color(1F, 1F, 1F, 0F);
                 GameObject.Find("pizzadone").GetComponent<SpriteRenderer>().sortingOrder = 5;
                 GameObject.Find("pitem1").GetComponent<SpriteRenderer>().sortingOrder = 5;
@@ -101,7 +101,7 @@ public class PizzaScript : MonoBehaviour
         if (flagpizza == true && gameObject.name == "3")
         {
             point.SetActive(false);
-            GameObject.Find("3").transform.localPosition = new Vector2((float)-0.03, (float)-0.23);
+            GameObject.Find("3").transform.localPosition = new Vector2(-0.03f, -0.23f);
 
         }
     }
@@ -144,7 +144,7 @@ public class PizzaScript : MonoBehaviour
             point.SetActive(false);
             if (flagpizzascenedone == true)
             {
-                GameObject.Find("pizzadone").transform.localPosition = new Vector2((float)-0.92, (float)-2.96);
+                GameObject.Find("pizzadone").transform.localPosition = new Vector2(-0.92f, -2.96f);
                 platesgrid.SetActive(true);
                 tissuegrid.SetActive(true);
                 // Another dish may have used the grids since: its picks don't count for the pizza,
@@ -175,7 +175,7 @@ public class PizzaScript : MonoBehaviour
             // the pointer after the popup opens.
             GameObject.Find("3").GetComponent<dragscriptgenaric>().isdraggging = false;
             GameObject.Find("3").GetComponent<dragscriptgenaric>().enabled = false;
-            GameObject.Find("3").transform.localPosition = new Vector2((float)-0.03, (float)-0.23);
+            GameObject.Find("3").transform.localPosition = new Vector2(-0.03f, -0.23f);
         }
         // Each topping snaps onto the base and loses its collider and drag component, so it is
         // counted only once toward pizzacount.

@@ -25,12 +25,12 @@ public class RubScript : CCLayer {
         // branch make it visible again.
         GameObject.Find ("03").GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (true);
         }
       } else if (this.gameObject.name.Equals ("4")) {
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (true);
         }
         GetComponent <AudioSource> ().Play ();
@@ -41,7 +41,7 @@ public class RubScript : CCLayer {
         // to 1.
         transform.localScale = new Vector2 (2, 2);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (true);
         }
       }
@@ -51,12 +51,12 @@ public class RubScript : CCLayer {
     if (SelectionScene.Levelnumber == 4) {
       if (this.gameObject.name.Equals ("3")) {
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (true);
         }
       } else if (this.gameObject.name.Equals ("4")) {
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (true);
         }
       } 
@@ -65,7 +65,7 @@ public class RubScript : CCLayer {
     if (SelectionScene.Levelnumber == 6) {
       if (this.gameObject.name.Equals ("4")) {
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (true);
         }
       } 
@@ -74,12 +74,12 @@ public class RubScript : CCLayer {
     if (SelectionScene.Levelnumber == 9) {
       if (this.gameObject.name.Equals ("2")) {
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (true);
         }
       } if (this.gameObject.name.Equals ("4")) {
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (true);
         }
       }
@@ -88,12 +88,12 @@ public class RubScript : CCLayer {
       if (this.gameObject.name.Equals ("3")) {
         GameObject.Find ("03").GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (true);
         }
       }  if (this.gameObject.name.Equals ("1")) {
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (true);
         }
       }
@@ -111,7 +111,7 @@ public class RubScript : CCLayer {
         GameObject.Find ("03").GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1);
         GameObject.Find ("3").transform.localPosition = new Vector2 (-0.17f, -0.17f);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (false);
         }
         // The sound is muted by setting the volume to 0 instead of calling Stop, so the next press
@@ -120,7 +120,7 @@ public class RubScript : CCLayer {
       } else if (this.gameObject.name.Equals ("4")) {
         GameObject.Find ("4").transform.localPosition = new Vector2 (0, -1.85f);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (false);
         }
         GetComponent <AudioSource> ().volume = 0;
@@ -130,7 +130,7 @@ public class RubScript : CCLayer {
         GameObject.Find ("5").transform.localPosition = new Vector2 (-0.06f, -3.58f);
 
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (false);
         }
         GetComponent <AudioSource> ().volume = 0;
@@ -142,7 +142,7 @@ public class RubScript : CCLayer {
       if (this.gameObject.name.Equals ("3")) {
         GameObject.Find ("3").transform.localPosition = new Vector2 (-0.12f, -0.2f);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (false);
         }
         GetComponent <AudioSource> ().volume = 0;
@@ -150,7 +150,7 @@ public class RubScript : CCLayer {
       if (this.gameObject.name.Equals ("4")) {
         GameObject.Find ("4").transform.localPosition = new Vector2 (-0.08f, -1.87f);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (false);
         }
         GetComponent <AudioSource> ().volume = 0;
@@ -162,7 +162,7 @@ public class RubScript : CCLayer {
       if (this.gameObject.name.Equals ("4")) {
         GameObject.Find ("4").transform.localPosition = new Vector2 (-0.08f, -1.87f);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (false);
         }
         GetComponent <AudioSource> ().volume = 0;
@@ -173,14 +173,14 @@ public class RubScript : CCLayer {
       if (this.gameObject.name.Equals ("2")) {
         GameObject.Find ("2").transform.localPosition = new Vector2 (0, 1.49f);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (false);
         }
         GetComponent <AudioSource> ().volume = 0;
       } if (this.gameObject.name.Equals ("4")) {
         GameObject.Find ("4").transform.localPosition = new Vector2 (-0.05f, -1.88f);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (false);
         }
         GetComponent <AudioSource> ().volume = 0;
@@ -191,14 +191,14 @@ public class RubScript : CCLayer {
         GameObject.Find ("03").GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1);
         GameObject.Find ("3").transform.localPosition = new Vector2 (-0.17f, -0.17f);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (false);
         }
         GetComponent <AudioSource> ().volume = 0;
       }  if (this.gameObject.name.Equals ("1")) {
         GameObject.Find ("1").transform.localPosition = new Vector2 (0, 3.28f);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = (GameObject)pointList [i];
+          GameObject point = pointList [i];
           point.SetActive (false);
         }
         GetComponent <AudioSource> ().volume = 0;
@@ -215,11 +215,11 @@ public class RubScript : CCLayer {
   void OnTriggerEnter2D (Collider2D coll) {
 
       for (int i = 0; i < itemsList.Count; i++) {
-        GameObject item = (GameObject)itemsList [i];
+        GameObject item = itemsList [i];
         string itemname = item.name;
         // pointList is indexed with the same i as itemsList, so both lists must stay the same
         // length and in matching order. A shorter pointList throws here.
-        GameObject pointItem = (GameObject)pointList [i];
+        GameObject pointItem = pointList [i];
         if (coll.gameObject.name == itemname) {
           float alpha = getOpacity (item);
         // On these levels the rub sound starts on each contact. On level 3 it is started in

@@ -81,10 +81,10 @@ public class SelectionScene : MonoBehaviour {
 	{
 		// Both lists must have at least Levelnumber entries, otherwise indexing throws.
 		for (int i=0; i<Levelnumber; i++) {
-			GameObject obj=(GameObject)LevelsList[i];
+			GameObject obj=LevelsList[i];
 			obj.SetActive(true);
 			obj.GetComponent<BoxCollider2D>().enabled=true;
-			GameObject obj2=(GameObject)LevelsList2[i];
+			GameObject obj2=LevelsList2[i];
 			obj2.SetActive(false);
 		}
 

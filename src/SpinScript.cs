@@ -50,7 +50,7 @@ public class SpinScript : MonoBehaviour {
 			//opening the items trigger
 			for(int i=0;i <itemsList.Count;i++)
 			{
-				GameObject temp=(GameObject)itemsList[i];
+				GameObject temp=itemsList[i];
 				temp.GetComponent<BoxCollider2D>().enabled=true;
 			}
 		}
@@ -74,7 +74,7 @@ public class SpinScript : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D coll) {
 		for(int i=0;i <itemsList.Count;i++)
 		{
-			GameObject temp=(GameObject)itemsList[i];
+			GameObject temp=itemsList[i];
 			string compareobjname=temp.name;
 			if(coll.gameObject.name==compareobjname)
 			{
