@@ -70,9 +70,7 @@ public class BasketScript : MonoBehaviour {
 			}
 
 			for (int i = 0; i < itemsList.Count; i++) {
-				GameObject item = itemsList[i];
-				string itemname = item.name;
-				if (coll.gameObject.name == itemname) {
+				if (coll.gameObject.name == itemsList[i].name) {
 					// The collider is turned off first so the same item cannot trigger a second
 					// count.
 					coll.gameObject.GetComponent<BoxCollider2D>().enabled = false;

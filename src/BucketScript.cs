@@ -67,8 +67,7 @@ using UnityEngine.UI;
 		}
 		void makesWaterSplash()
 		{
-			GameObject waterspalsh = GameObject.Find("water-splash");
-			waterspalsh.SetActive(false);
+			GameObject.Find("water-splash").SetActive(false);
 			// Removing the drag script keeps the used bucket from being picked up again.
 			Destroy(GameObject.Find("1").GetComponent<dragscriptgenaric>());
 			// The other items stay locked until the washing step ends, so the tasks run in order.

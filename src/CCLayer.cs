@@ -102,14 +102,11 @@ public class CCLayer : MonoBehaviour {
 	protected void setOpacity(float opacity , GameObject obj)
 	{
 		// Opacity is on a 0 to 255 scale, so 127.5 becomes alpha 0.5.
-		float a=opacity/255;
-		obj.GetComponent<SpriteRenderer>().color=new Color(1f,1f,1f,a);
+		obj.GetComponent<SpriteRenderer>().color=new Color(1f,1f,1f,opacity/255);
 			}
 	protected float getOpacity(GameObject obj)
 	{
-		float a=obj.GetComponent<SpriteRenderer>().color.a;
-		float op=a*255;
-		return op;
+		return obj.GetComponent<SpriteRenderer>().color.a*255;
 	}
 	protected SpriteRenderer getSpriteRendrer(GameObject obj)
 	{

@@ -46,7 +46,6 @@ public class CharactersMoveScript : MonoBehaviour {
 	void movefood()
 	{
 		var food = foodlist[characterindex];
-		var character=characters[characterindex];
 
 		// Food height differs per character so it lands at the right spot beside each figure.
 		if(characterindex==3 || characterindex==0)

@@ -24,9 +24,7 @@ using UnityEngine.UI;
 		{
 			for(int i=0;i<3;i++)
 			{
-				GameObject obj=itemList[i];
-				string itemname=obj.name;
-				if( coll.gameObject.name == (itemname))
+				if( coll.gameObject.name == itemList[i].name)
 				{
 					// Each matched item plays its own animation and sound. Its collider and drag
 					// are turned off so it cannot match twice.

@@ -52,7 +52,6 @@ public class MagnetScript : MonoBehaviour {
 		for(int i=0;i<itemsList.Count;i++)
 		{
 			GameObject item=itemsList[i];
-			string itemname=item.name;
 			if(checkList[i]==1 && magnetdrag)
 			{
 				item.GetComponent<SpriteRenderer>().sortingOrder=20;
@@ -65,15 +64,13 @@ public class MagnetScript : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D coll){
 
 		for (int i = 0; i < itemsList.Count; i++) {
-			GameObject item = itemsList [i];
-			GameObject point = pointList [i];
-			string itemname = item.name;
-			if (coll.gameObject.name == itemname) {
+			GameObject marker = pointList [i];
+			if (coll.gameObject.name == itemsList [i].name) {
 				// Disabling the needle's collider keeps a second touch from counting it twice.
 				coll.gameObject.GetComponent<BoxCollider2D>().enabled=false;
 				coll.gameObject.GetComponent<AudioSource> ().Play ();
 				checkList[i] = 1; // 1 for picked items
-				point.SetActive (false);
+				marker.SetActive (false);
 				needlecount++;
 				magnetdrag=true;
 				// Runs once every needle is picked; needlecount is reset here so the static count
@@ -82,8 +79,7 @@ public class MagnetScript : MonoBehaviour {
 				{
 					for(int j=0;j<itemsList.Count;j++)
 					{
-						GameObject item1=itemsList[j];
-						item1.SetActive(false);
+						itemsList[j].SetActive(false);
 					}
 
 

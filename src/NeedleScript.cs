@@ -202,9 +202,9 @@ public class NeedleScript : MonoBehaviour {
 	}
 	/// <summary>
 	/// Plays one stitch motion: the needle moves up 1 unit over 0.5 s, then MoveLoop2 runs after
-	/// the same 0.5 s, so the two timings have to stay equal. The x and y arguments are not read.
+	/// the same 0.5 s, so the two timings have to stay equal.
 	/// </summary>
-	void MoveLoop(float x,float y)
+	void MoveLoop()
 	{
 		GameObject.Find("needle").AddComponent<CCMoveTo>().create (new Vector2(transform.position.x, transform.position.y+1f), 0.5f, false);
 		Invoke("MoveLoop2",0.5f);
@@ -225,10 +225,8 @@ public class NeedleScript : MonoBehaviour {
 			GameObject.Find("p1").GetComponent<SpriteRenderer>().color=new Color(1,1,1,0);
 			stichno=1;
 			this.gameObject.GetComponent<AudioSource>().Play();
-			float x=GameObject.Find("needle").transform.position.x;
-			float y=GameObject.Find("needle").transform.position.y;
 			stichcount=stichcount+1;
-			MoveLoop(x,y);
+			MoveLoop();
 
 
 
@@ -243,10 +241,8 @@ public class NeedleScript : MonoBehaviour {
 			GameObject.Find("p2").GetComponent<SpriteRenderer>().color=new Color(1,1,1,0);
 			stichno=2;
 			this.gameObject.GetComponent<AudioSource>().Play();
-			float x=GameObject.Find("needle").transform.position.x;
-			float y=GameObject.Find("needle").transform.position.y;
 			stichcount=stichcount+1;
-			MoveLoop(x,y);
+			MoveLoop();
 		}
 		if(coll.gameObject.name=="for-stitches-3")
 		{
@@ -257,10 +253,8 @@ public class NeedleScript : MonoBehaviour {
 			this.gameObject.GetComponent<AudioSource>().Play();
 			GameObject.Find("p3").GetComponent<SpriteRenderer>().color=new Color(1,1,1,0);
 			stichno=3;
-			float x=GameObject.Find("needle").transform.position.x;
-			float y=GameObject.Find("needle").transform.position.y;
 			stichcount=stichcount+1;
-			MoveLoop(x,y);
+			MoveLoop();
 		}
 	}
 	/// <summary>

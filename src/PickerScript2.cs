@@ -80,7 +80,6 @@ public class PickerScript2 : MonoBehaviour {
 		// dirtno is the index of the dirt item picked up last. It must be a valid index into
 		// dirtList even before any pickup, when it is still 0.
 		GameObject selObj = dirtList[dirtno];
-		string temp = selObj.name;
 		if (PickerScript2.itemdrag) {
 			// The item follows the pointer with a small offset of 1 pixel right and 5 down. z = 10
 			// is the depth in front of the camera that ScreenToWorldPoint uses.
@@ -101,17 +100,16 @@ public class PickerScript2 : MonoBehaviour {
 		for (int i = 0; i < dirtList.Count; i++) {
 			
 			GameObject selObj = dirtList[i];
-			GameObject Obj = pointList[i];
-			string temp = selObj.name;
+			GameObject dirtPoint = pointList[i];
 			
 			// Only one item can be carried at a time. The item's collider is turned off, so it
 			// cannot be picked up twice and cannot add twice to the count.
-			if (!itemdrag && coll.gameObject.name == temp) {
+			if (!itemdrag && coll.gameObject.name == selObj.name) {
 				
 				coll.gameObject.GetComponent<BoxCollider2D> ().enabled = false;
 				dirtno = i;
 				coll.gameObject.GetComponent<AudioSource> ().Play ();
-				Obj.SetActive (false);
+				dirtPoint.SetActive (false);
 				itemdrag = true;
 				
 			}

@@ -25,13 +25,11 @@ public class RubScript : CCLayer {
         // branch make it visible again.
         GameObject.Find ("03").GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (true);
+          pointList [i].SetActive (true);
         }
       } else if (this.gameObject.name.Equals ("4")) {
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (true);
+          pointList [i].SetActive (true);
         }
         GetComponent <AudioSource> ().Play ();
         GetComponent <AudioSource> ().volume = 1;
@@ -41,8 +39,7 @@ public class RubScript : CCLayer {
         // to 1.
         transform.localScale = new Vector2 (2, 2);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (true);
+          pointList [i].SetActive (true);
         }
       }
 
@@ -51,13 +48,11 @@ public class RubScript : CCLayer {
     if (SelectionScene.Levelnumber == 4) {
       if (this.gameObject.name.Equals ("3")) {
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (true);
+          pointList [i].SetActive (true);
         }
       } else if (this.gameObject.name.Equals ("4")) {
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (true);
+          pointList [i].SetActive (true);
         }
       } 
     }
@@ -65,8 +60,7 @@ public class RubScript : CCLayer {
     if (SelectionScene.Levelnumber == 6) {
       if (this.gameObject.name.Equals ("4")) {
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (true);
+          pointList [i].SetActive (true);
         }
       } 
     }
@@ -74,13 +68,11 @@ public class RubScript : CCLayer {
     if (SelectionScene.Levelnumber == 9) {
       if (this.gameObject.name.Equals ("2")) {
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (true);
+          pointList [i].SetActive (true);
         }
       } if (this.gameObject.name.Equals ("4")) {
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (true);
+          pointList [i].SetActive (true);
         }
       }
     }
@@ -88,13 +80,11 @@ public class RubScript : CCLayer {
       if (this.gameObject.name.Equals ("3")) {
         GameObject.Find ("03").GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (true);
+          pointList [i].SetActive (true);
         }
       }  if (this.gameObject.name.Equals ("1")) {
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (true);
+          pointList [i].SetActive (true);
         }
       }
     }
@@ -111,8 +101,7 @@ public class RubScript : CCLayer {
         GameObject.Find ("03").GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1);
         GameObject.Find ("3").transform.localPosition = new Vector2 (-0.17f, -0.17f);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (false);
+          pointList [i].SetActive (false);
         }
         // The sound is muted by setting the volume to 0 instead of calling Stop, so the next press
         // or contact only has to raise the volume again.
@@ -120,8 +109,7 @@ public class RubScript : CCLayer {
       } else if (this.gameObject.name.Equals ("4")) {
         GameObject.Find ("4").transform.localPosition = new Vector2 (0, -1.85f);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (false);
+          pointList [i].SetActive (false);
         }
         GetComponent <AudioSource> ().volume = 0;
       } 
@@ -130,8 +118,7 @@ public class RubScript : CCLayer {
         GameObject.Find ("5").transform.localPosition = new Vector2 (-0.06f, -3.58f);
 
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (false);
+          pointList [i].SetActive (false);
         }
         GetComponent <AudioSource> ().volume = 0;
       }
@@ -142,16 +129,14 @@ public class RubScript : CCLayer {
       if (this.gameObject.name.Equals ("3")) {
         GameObject.Find ("3").transform.localPosition = new Vector2 (-0.12f, -0.2f);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (false);
+          pointList [i].SetActive (false);
         }
         GetComponent <AudioSource> ().volume = 0;
       }
       if (this.gameObject.name.Equals ("4")) {
         GameObject.Find ("4").transform.localPosition = new Vector2 (-0.08f, -1.87f);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (false);
+          pointList [i].SetActive (false);
         }
         GetComponent <AudioSource> ().volume = 0;
       } 
@@ -162,8 +147,7 @@ public class RubScript : CCLayer {
       if (this.gameObject.name.Equals ("4")) {
         GameObject.Find ("4").transform.localPosition = new Vector2 (-0.08f, -1.87f);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (false);
+          pointList [i].SetActive (false);
         }
         GetComponent <AudioSource> ().volume = 0;
       } 
@@ -173,15 +157,13 @@ public class RubScript : CCLayer {
       if (this.gameObject.name.Equals ("2")) {
         GameObject.Find ("2").transform.localPosition = new Vector2 (0, 1.49f);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (false);
+          pointList [i].SetActive (false);
         }
         GetComponent <AudioSource> ().volume = 0;
       } if (this.gameObject.name.Equals ("4")) {
         GameObject.Find ("4").transform.localPosition = new Vector2 (-0.05f, -1.88f);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (false);
+          pointList [i].SetActive (false);
         }
         GetComponent <AudioSource> ().volume = 0;
       }
@@ -191,15 +173,13 @@ public class RubScript : CCLayer {
         GameObject.Find ("03").GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1);
         GameObject.Find ("3").transform.localPosition = new Vector2 (-0.17f, -0.17f);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (false);
+          pointList [i].SetActive (false);
         }
         GetComponent <AudioSource> ().volume = 0;
       }  if (this.gameObject.name.Equals ("1")) {
         GameObject.Find ("1").transform.localPosition = new Vector2 (0, 3.28f);
         for (int i = 0; i < pointList.Count; i++) {
-          GameObject point = pointList [i];
-          point.SetActive (false);
+          pointList [i].SetActive (false);
         }
         GetComponent <AudioSource> ().volume = 0;
       }
@@ -216,11 +196,10 @@ public class RubScript : CCLayer {
 
       for (int i = 0; i < itemsList.Count; i++) {
         GameObject item = itemsList [i];
-        string itemname = item.name;
         // pointList is indexed with the same i as itemsList, so both lists must stay the same
         // length and in matching order. A shorter pointList throws here.
         GameObject pointItem = pointList [i];
-        if (coll.gameObject.name == itemname) {
+        if (coll.gameObject.name == item.name) {
           float alpha = getOpacity (item);
         // On these levels the rub sound starts on each contact. On level 3 it is started in
         // OnMouseDown, and only for the object named "4".

@@ -81,11 +81,10 @@ public class SelectionScene : MonoBehaviour {
 	{
 		// Both lists must have at least Levelnumber entries, otherwise indexing throws.
 		for (int i=0; i<Levelnumber; i++) {
-			GameObject obj=LevelsList[i];
-			obj.SetActive(true);
-			obj.GetComponent<BoxCollider2D>().enabled=true;
-			GameObject obj2=LevelsList2[i];
-			obj2.SetActive(false);
+			GameObject level=LevelsList[i];
+			level.SetActive(true);
+			level.GetComponent<BoxCollider2D>().enabled=true;
+			LevelsList2[i].SetActive(false);
 		}
 
 		}

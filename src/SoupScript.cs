@@ -103,8 +103,7 @@ public class SoupScript : MonoBehaviour {
 
 	void invisiblePopup()
 	{
-		GameObject popup = GameObject.Find("souppopup");
-		popup.SetActive (false);
+		GameObject.Find("souppopup").SetActive (false);
 		GameObject.Find ("liquidbowl").GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f,1f);
 		GameObject.Find ("liquidbowl").GetComponent<BoxCollider2D>().enabled = true;
 		GameObject.Find ("syrb").GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f,1f);

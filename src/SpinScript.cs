@@ -50,8 +50,7 @@ public class SpinScript : MonoBehaviour {
 			//opening the items trigger
 			for(int i=0;i <itemsList.Count;i++)
 			{
-				GameObject temp=itemsList[i];
-				temp.GetComponent<BoxCollider2D>().enabled=true;
+				itemsList[i].GetComponent<BoxCollider2D>().enabled=true;
 			}
 		}
 	}
@@ -74,12 +73,11 @@ public class SpinScript : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D coll) {
 		for(int i=0;i <itemsList.Count;i++)
 		{
-			GameObject temp=itemsList[i];
-			string compareobjname=temp.name;
-			if(coll.gameObject.name==compareobjname)
+			GameObject prize=itemsList[i];
+			if(coll.gameObject.name==prize.name)
 			{
 				this.GetComponent<BoxCollider2D>().enabled=false;
-				GameObject.Find("rewardsprite").GetComponent<SpriteRenderer>().sprite=temp.GetComponent<SpriteRenderer>().sprite;
+				GameObject.Find("rewardsprite").GetComponent<SpriteRenderer>().sprite=prize.GetComponent<SpriteRenderer>().sprite;
 				Invoke("RewardFunction",2f);
 				}
 		}
