@@ -63,9 +63,9 @@ using UnityEngine.UI;
 			GameObject.Find("eye-close").GetComponent<Animator>().enabled=(true);
 			// The 0.1 s delay lets the eye animation begin before the splash is hidden and the
 			// next items unlock.
-			Invoke("makesWaterSplash",0.1f);	                                
+			Invoke("hideWaterSplash",0.1f);	                                
 		}
-		void makesWaterSplash()
+		void hideWaterSplash()
 		{
 			GameObject.Find("water-splash").SetActive(false);
 			// Removing the drag script keeps the used bucket from being picked up again.

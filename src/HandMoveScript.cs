@@ -13,24 +13,25 @@ public class HandMoveScript : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        fun1();
+        moveToEnd();
     }
 
-    void destroyObject() {
-        // Removing the finished mover keeps fun1 from stacking a second CCMoveTo on the object.
+    void removeMover() {
+        // Removing the finished mover keeps moveToEnd from stacking a second CCMoveTo on the
+        // object.
         Destroy(transform.gameObject.GetComponent<CCMoveTo>());
-        Invoke("fun2", 0f);
+        Invoke("jumpToStart", 0f);
     }
 
-    void fun1() {
+    void moveToEnd() {
         transform.gameObject.AddComponent<CCMoveTo>().create(new Vector2(endpointx,endpointy),1f,false);
-        Invoke("destroyObject",1f);
+        Invoke("removeMover",1f);
 
     }
-    void fun2()
+    void jumpToStart()
     {
         transform.position = new Vector2(startpointx,startpointy);
-        Invoke("fun1", 0f);
+        Invoke("moveToEnd", 0f);
     }
 
     // Update is called once per frame

@@ -12,8 +12,8 @@ public class MainScene : MonoBehaviour {
 		GameObject.Find ("sky-light-1").GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1);
 		GameObject.Find ("sky-light-1").GetComponent<Animator> ().enabled = true;
 		GameObject.Find("evil").AddComponent<CCMoveTo>().create(new Vector2(-0.78f,1.5f) ,1.0f,false);
-		// destroy removes a CCMoveTo from "evil" after two seconds. Each step adds a new one.
-		Invoke ("destroy", 2);
+		// removeMover takes a CCMoveTo off "evil" after two seconds. Each step adds a new one.
+		Invoke ("removeMover", 2);
 		Invoke ("MoveEvil2", 2);
 	}
 	void MoveEvil2(){
@@ -21,7 +21,7 @@ public class MainScene : MonoBehaviour {
 		GameObject.Find("evil").AddComponent<CCMoveTo>().create(new Vector2(12.4f ,1.5f),1.0f,false);
 		GameObject.Find ("1").GetComponent<Animator> ().enabled = true;
 		GameObject.Find ("2").GetComponent<Animator> ().enabled = true;
-		Invoke ("destroy", 2);
+		Invoke ("removeMover", 2);
 	}
 	// Update is called once per frame
 	void Update () {
@@ -36,7 +36,7 @@ public class MainScene : MonoBehaviour {
 		}
 
 	}
-	void destroy(){
+	void removeMover(){
 		Destroy (GameObject.Find ("evil").GetComponent<CCMoveTo> ());
 	}
 }

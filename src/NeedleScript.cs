@@ -94,7 +94,7 @@ public class NeedleScript : MonoBehaviour {
 
 
 	}
-	void MoveLoop2()
+	void moveNeedleDown()
 	{Destroy (GameObject.Find ("needle").GetComponent<CCMoveTo> ());
 
 		// Moves down 1 unit over 0.5 s, back to where the stitch began. The CCMoveTo from the
@@ -104,14 +104,14 @@ public class NeedleScript : MonoBehaviour {
 
 		// Waits for the downward move to end before resetting. The 0.5 s delay matches the move
 		// duration.
-		Invoke("makeflagtrue",0.5f);
+		Invoke("endStitch",0.5f);
 	}
 	
 	/// <summary>
 	/// Runs after each stitch. It puts the needle back at the level's start spot, and on the third
 	/// stitch it ends the whole task.
 	/// </summary>
-	void makeflagtrue()
+	void endStitch()
 	{point.SetActive(false);
 		if (SelectionScene.Levelnumber == 2) {
 			
@@ -201,13 +201,13 @@ public class NeedleScript : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Plays one stitch motion: the needle moves up 1 unit over 0.5 s, then MoveLoop2 runs after
-	/// the same 0.5 s, so the two timings have to stay equal.
+	/// Plays one stitch motion: the needle moves up 1 unit over 0.5 s, then moveNeedleDown runs
+	/// after the same 0.5 s, so the two timings have to stay equal.
 	/// </summary>
-	void MoveLoop()
+	void moveNeedleUp()
 	{
 		GameObject.Find("needle").AddComponent<CCMoveTo>().create (new Vector2(transform.position.x, transform.position.y+1f), 0.5f, false);
-		Invoke("MoveLoop2",0.5f);
+		Invoke("moveNeedleDown",0.5f);
 	}
 	/// <summary>
 	/// Each mark turns off its own collider at the first touch, so a mark can add to stichcount
@@ -226,7 +226,7 @@ public class NeedleScript : MonoBehaviour {
 			stichno=1;
 			this.gameObject.GetComponent<AudioSource>().Play();
 			stichcount=stichcount+1;
-			MoveLoop();
+			moveNeedleUp();
 
 
 
@@ -242,7 +242,7 @@ public class NeedleScript : MonoBehaviour {
 			stichno=2;
 			this.gameObject.GetComponent<AudioSource>().Play();
 			stichcount=stichcount+1;
-			MoveLoop();
+			moveNeedleUp();
 		}
 		if(coll.gameObject.name=="for-stitches-3")
 		{
@@ -254,7 +254,7 @@ public class NeedleScript : MonoBehaviour {
 			GameObject.Find("p3").GetComponent<SpriteRenderer>().color=new Color(1,1,1,0);
 			stichno=3;
 			stichcount=stichcount+1;
-			MoveLoop();
+			moveNeedleUp();
 		}
 	}
 	/// <summary>

@@ -10,27 +10,27 @@ public class PointGeneralScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	    fun1();
+	    moveToPointy();
 	}
 
-    void destroyObject()
+    void removeMover()
     {
         Destroy(transform.gameObject.GetComponent<CCMoveTo>());
     }
-    void fun1()
+    void moveToPointy()
     {
 
         transform.gameObject.AddComponent<CCMoveTo>().create(new Vector2(pointx, pointy), 0.9f,ischild);
-        Invoke("fun2", 1f);
+        Invoke("moveAbovePointy", 1f);
         // Each move takes 0.9s, so it reaches its end; removing the mover then, before the next
         // starts at 1s, leaves one CCMoveTo at a time.
-        Invoke("destroyObject", 0.9f);
+        Invoke("removeMover", 0.9f);
     }
-    void fun2()
+    void moveAbovePointy()
     {
         transform.gameObject.AddComponent<CCMoveTo>().create(new Vector2(pointx, pointy+0.5f), 0.9f,ischild);
-        Invoke("fun1", 1f);
-        Invoke("destroyObject", 0.9f);
+        Invoke("moveToPointy", 1f);
+        Invoke("removeMover", 0.9f);
     }
 	// Update is called once per frame
 	void Update () {

@@ -76,7 +76,7 @@ public class SoupScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Third step of the stir chain: makeCollidersFasle, destroyObject, stopSponeAnimations,
+	/// Third step of the stir chain: makeCollidersFasle, startStirring, stopSponeAnimations,
 	/// MoveSpone, makebowlLiquidVisible, invisiblePopup, each started by Invoke with delays of 2,
 	/// 2, 1, 1 and 2 seconds.
 	/// </summary>
@@ -123,7 +123,7 @@ public class SoupScript : MonoBehaviour {
 		GameObject.Find ("hand1").GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f,1f);
 	}
 
-	void destroyObject()
+	void startStirring()
 	{
 		Destroy(GameObject.Find("spone").GetComponent<CCMoveTo>());
 		GameObject.Find("spone").GetComponent<SpriteRenderer>().sortingOrder = 13;
@@ -144,11 +144,11 @@ public class SoupScript : MonoBehaviour {
 		GameObject.Find ("f-4").GetComponent<BoxCollider2D>().enabled = false;
 		GameObject.Find ("f-6").GetComponent<BoxCollider2D>().enabled = false;
 		GameObject.Find ("f-7").GetComponent<BoxCollider2D>().enabled = false;
-		// Raised above the bowl while the spoon travels in; destroyObject lowers it to 13 for
+		// Raised above the bowl while the spoon travels in; startStirring lowers it to 13 for
 		// stirring.
 		GameObject.Find ("spone").GetComponent<SpriteRenderer>().sortingOrder = 18;
 		GameObject.Find ("spone").AddComponent<CCMoveTo> ().create (new Vector2 (2.01f,-1.15f), 1, true);
-		Invoke ("destroyObject", 2);
+		Invoke ("startStirring", 2);
 	}
 
 	void makeivisiblebowl()
