@@ -207,8 +207,8 @@ public class RubScript : CCLayer {
           gameObject.GetComponent <AudioSource> ().Play ();
           gameObject.GetComponent <AudioSource> ().volume = 1;
         }
-          // getOpacity is not shown, so the scale it uses is not known here. Each touch lowers the
-          // value by 60 while it is above zero. The item counts as finished only when the reading
+          // getOpacity reads the alpha on CCLayer's 0 to 255 scale. Each touch lowers the value by
+          // 60 while it is above zero. The item counts as finished only when the reading
           // is exactly -45; any other value at or below zero leaves it in the list.
           if (alpha > 0)
             setOpacity (alpha - 60, item);
