@@ -79,11 +79,11 @@ public class CCLayer : MonoBehaviour {
 	}
 	protected bool IsVisible(GameObject obj)
 	{
-		float color=obj.GetComponent<SpriteRenderer>().color.a;
+		float alpha=obj.GetComponent<SpriteRenderer>().color.a;
 		// Alpha between 0 and 1, such as 0.5, counts as not visible.
-		if (color <= 0f) {
+		if (alpha <= 0f) {
 			return false;
-		}  else if (color >= 1f) {
+		}  else if (alpha >= 1f) {
 			return true;
 				}
 		return false;
@@ -91,10 +91,10 @@ public class CCLayer : MonoBehaviour {
 	protected bool IsVisible(string objname)
 	{
 		GameObject obj=Find (objname);
-		float color=obj.GetComponent<SpriteRenderer>().color.a;
-		if (color <= 0f) {
+		float alpha=obj.GetComponent<SpriteRenderer>().color.a;
+		if (alpha <= 0f) {
 			return false;
-		}  else if (color >= 1f) {
+		}  else if (alpha >= 1f) {
 			return true;
 		}
 		return false;

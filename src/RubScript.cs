@@ -200,7 +200,7 @@ public class RubScript : CCLayer {
         // length and in matching order. A shorter pointList throws here.
         GameObject pointItem = pointList [i];
         if (coll.gameObject.name == item.name) {
-          float alpha = getOpacity (item);
+          float opacity = getOpacity (item);
         // On these levels the rub sound starts on each contact. On level 3 it is started in
         // OnMouseDown, and only for the object named "4".
         if (SelectionScene.Levelnumber == 4 || SelectionScene.Levelnumber == 6 || SelectionScene.Levelnumber == 9 ||  SelectionScene.Levelnumber == 10) {
@@ -210,9 +210,9 @@ public class RubScript : CCLayer {
           // getOpacity reads the alpha on CCLayer's 0 to 255 scale. Each touch lowers the value by
           // 60 while it is above zero. The item counts as finished only when the reading
           // is exactly -45; any other value at or below zero leaves it in the list.
-          if (alpha > 0)
-            setOpacity (alpha - 60, item);
-          else if (alpha == -45) {
+          if (opacity > 0)
+            setOpacity (opacity - 60, item);
+          else if (opacity == -45) {
             // Both lists are shortened at the same index, which keeps each item paired with its
             // point. The loop then goes on with i unchanged, so the entry that moved into slot i
             // is skipped on this pass.
